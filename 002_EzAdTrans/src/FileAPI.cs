@@ -145,7 +145,7 @@ namespace EzAdTrans
     //------------------------------------------------
     public static void OpenExplorer(string folder)
     {
-      System.Diagnostics.Process.Start(folder);
+      System.Diagnostics.Process.Start("explorer.exe", "\"" + folder + "\"");
     }
 
     //-----------------------------------------------
