@@ -74,7 +74,7 @@ namespace EzAdTrans.Version
         private static List<WorkVersion> GetVersions()
         {
             List<WorkVersion> versions = new List<WorkVersion>();
-            string dir = Path.GetDirectoryName(Application.ExecutablePath);
+            string dir = Path.GetDirectoryName(typeof(FormVersion).Assembly.Location);
             List<string> files = new List<string>(Directory.GetFiles(dir, "*.exe"));
             files.AddRange(Directory.GetFiles(dir, "*.dll"));
             foreach (string file in files)
