@@ -56,7 +56,7 @@ namespace EzAdTrans
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is FormMain)
+                    if (form is FormMain && !form.InvokeRequired)
                     {
                         Message m = Message.Create(form.Handle, (int)icon, IntPtr.Zero, IntPtr.Zero);
                         form.WindowTarget.OnMessage(ref m);
