@@ -5,7 +5,7 @@ set -e -o pipefail
 cd "$(dirname "$0")/.."
 dotnet build BHT900Tools.sln -v q -nologo
 export MONO_IOMAP=all DISPLAY="${DISPLAY:-:99}" PATH="$PWD/stubs/bin:$PATH" LD_PRELOAD="$PWD/stubs/ptyioctl.so" EXPLORER_LOG=/tmp/bht-explorer.log
-runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 status=0
 rm -f /tmp/bht-tests.log
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do

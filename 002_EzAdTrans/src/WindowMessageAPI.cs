@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace EzAdTrans
@@ -25,8 +24,8 @@ namespace EzAdTrans
         // メインウィンドウのタイトル
         private const string MAIN_WINDOW_TITLE = "EzAdTrans";
 
-        // メインウィンドウのスレッド
-        private static SynchronizationContext m_zContext;
+        // メインウィンドウのスレッドで処理させるためのコントロール
+        private static Control m_zControl;
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
@@ -39,7 +38,8 @@ namespace EzAdTrans
         /// </summary>
         public static void InitWindowMessageAPI()
         {
-            m_zContext = SynchronizationContext.Current;
+            m_zControl = new Control();
+            m_zControl.CreateControl();
         }
 
         /// <summary>
@@ -48,11 +48,11 @@ namespace EzAdTrans
         /// <param name="icon">アイコン種別</param>
         public static void ChangeIcon(EnumIcon icon)
         {
-            if (m_zContext == null)
+            if (m_zControl == null)
             {
                 return;
             }
-            m_zContext.Post(delegate
+            m_zControl.BeginInvoke(new MethodInvoker(delegate
             {
                 foreach (Form form in Application.OpenForms)
                 {
@@ -63,7 +63,7 @@ namespace EzAdTrans
                         break;
                     }
                 }
-            }, null);
+            }));
         }
 
         /// <summary>

@@ -49,8 +49,7 @@ namespace EzAdTrans.Tests
                 Assert.True(w.Exited(30));
                 Assert.Equal(folder, H.ReadConfig().Path);
             }
-            string log = Directory.GetFiles(Path.GetDirectoryName(FileAPI.GetConfigFileName()), "EzAdTrans_*.log").OrderBy(f => f).Last();
-            Assert.Contains("Form:Task Menu End", File.ReadAllText(log));
+            Assert.Contains("Form:Task Menu End", File.ReadAllText(H.Get<string>(typeof(LogAPI), "m_szLogFile")));
         }
 
         [Theory]

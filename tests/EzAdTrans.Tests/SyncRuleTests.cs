@@ -16,19 +16,15 @@ namespace EzAdTrans.Tests
         {
             Thread t = new Thread(() =>
             {
-                using (FileStream s = new FileStream("/tmp/ttyBHT", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                using (SerialPort s = new SerialPort("/tmp/ttyBHT", 115200))
                 {
+                    s.Open();
                     foreach (string reply in replies)
                     {
                         while (s.ReadByte() != 0x02) { }
-                        byte[] len = new byte[4];
-                        for (int i = 0; i < 4; i++) len[i] = (byte)s.ReadByte();
-                        byte[] body = new byte[int.Parse(Encoding.ASCII.GetString(len))];
-                        for (int i = 0; i < body.Length; i++) body[i] = (byte)s.ReadByte();
-                        lock (heard) heard.Add(Encoding.ASCII.GetString(body));
-                        byte[] b = Encoding.ASCII.GetBytes("\u0002" + reply.Length.ToString("D4") + reply);
-                        s.Write(b, 0, b.Length);
-                        s.Flush();
+                        int len = int.Parse(Read(s, 4));
+                        lock (heard) heard.Add(Read(s, len));
+                        s.Write("\u0002" + reply.Length.ToString("D4") + reply);
                     }
                 }
             });
@@ -36,6 +32,13 @@ namespace EzAdTrans.Tests
             t.Start();
             Thread.Sleep(300);
             return t;
+        }
+
+        static string Read(SerialPort s, int count)
+        {
+            byte[] b = new byte[count];
+            for (int n = 0; n < count; ) n += s.Read(b, n, count - n);
+            return Encoding.ASCII.GetString(b);
         }
 
         static FileSync Sync(SerialPort port, string folder)
