@@ -18,6 +18,7 @@ import os
 import select
 import subprocess
 import sys
+import termios
 import time
 
 STX = 0x02
@@ -28,6 +29,8 @@ class Line:
 
     def __init__(self, path):
         self.fd = os.open(path, os.O_RDWR | os.O_NOCTTY)
+        # drop what an earlier session left unread on the line
+        termios.tcflush(self.fd, termios.TCIFLUSH)
 
     def send(self, body):
         data = bytes([STX]) + ('%04d' % len(body)).encode('ascii') + body.encode('ascii')
