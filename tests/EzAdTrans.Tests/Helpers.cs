@@ -101,7 +101,7 @@ namespace EzAdTrans.Tests
         /// <summary>Starts the terminal stand-in on the cable's other end.</summary>
         public static Process Terminal(string folder, bool auto = false)
         {
-            Process.Start("pkill", "-f bht_terminal.py").WaitForExit();
+            KillStrays();
             ProcessStartInfo info = new ProcessStartInfo("python3",
                 "-u \"" + Path.Combine(Repo, "stubs", "bht_terminal.py") + "\" " + (auto ? "--auto " : "") + "\"" + folder + "\"");
             info.UseShellExecute = false;
@@ -130,6 +130,14 @@ namespace EzAdTrans.Tests
         {
             try { if (!p.HasExited) p.Kill(); } catch (InvalidOperationException) { }
             p.WaitForExit(5000);
+            KillStrays();
+        }
+
+        /// <summary>Ends terminal stand-ins and their lrzsz transfers left on the cable by an earlier test.</summary>
+        public static void KillStrays()
+        {
+            foreach (string args in new[] { "-f bht_terminal.py", "-x rb", "-x sb" })
+                Process.Start(new ProcessStartInfo("pkill", args) { UseShellExecute = false }).WaitForExit();
         }
     }
 

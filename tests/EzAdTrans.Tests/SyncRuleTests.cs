@@ -14,6 +14,7 @@ namespace EzAdTrans.Tests
         /// <summary>A peer on the terminal's end of the cable that answers each packet with the next reply.</summary>
         static Thread Peer(List<string> heard, params string[] replies)
         {
+            H.KillStrays();
             Thread t = new Thread(() =>
             {
                 using (SerialPort s = new SerialPort("/tmp/ttyBHT", 115200))
