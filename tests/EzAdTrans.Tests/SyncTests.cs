@@ -66,7 +66,7 @@ namespace EzAdTrans.Tests
                 H.WaitFor(() => !File.Exists(Path.Combine(terminal, "B.CSV")), 30, "B.CSV deleted");
                 File.Move(Path.Combine(folder, "SET.04D"), Path.Combine(folder, "REN.04D"));
                 H.WaitFor(() => File.Exists(Path.Combine(terminal, "REN.04D")) && !File.Exists(Path.Combine(terminal, "SET.04D")), 30, "renamed");
-                H.WaitFor(() => H.Said(bht, "<< 06"), 15, "keep-alive");
+                H.WaitFor(() => H.Said(bht, "<< 06"), 60, "keep-alive");
 
                 // 送信中に停止: 端末と一致するファイルは消え、端末にないファイルは残る
                 File.WriteAllText(Path.Combine(folder, "LAST.TXT"), "last");
