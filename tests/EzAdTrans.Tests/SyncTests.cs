@@ -61,11 +61,13 @@ namespace EzAdTrans.Tests
                 H.WaitFor(() => File.Exists(Path.Combine(terminal, "NEW.TXT")) && H.Said(bht, ">> 050000" + Stamp(terminal, "NEW.TXT")), 30, "NEW.TXT sent");
                 Assert.Equal("new file", File.ReadAllText(Path.Combine(terminal, "NEW.TXT")));
                 H.WaitFor(() => File.GetLastWriteTime(Path.Combine(folder, "NEW.TXT")) == File.GetLastWriteTime(Path.Combine(terminal, "NEW.TXT")), 10, "terminal's time");
+                Settle(bht);
 
                 File.Delete(Path.Combine(folder, "B.CSV"));
                 H.WaitFor(() => !File.Exists(Path.Combine(terminal, "B.CSV")), 30, "B.CSV deleted");
                 File.Move(Path.Combine(folder, "SET.04D"), Path.Combine(folder, "REN.04D"));
                 H.WaitFor(() => File.Exists(Path.Combine(terminal, "REN.04D")) && !File.Exists(Path.Combine(terminal, "SET.04D")), 30, "renamed");
+                Settle(bht);
                 H.WaitFor(() => H.Said(bht, "<< 06"), 60, "keep-alive");
 
                 // 送信中に停止: 端末と一致するファイルは消え、端末にないファイルは残る
@@ -76,6 +78,22 @@ namespace EzAdTrans.Tests
                 Assert.Equal(new[] { "LAST.TXT" }, Names(folder));
                 H.Stop(bht);
             }
+        }
+
+        /// <summary>
+        /// Mono の inotify は時刻の設定1回に変更イベントを複数上げ、送ったファイルがもう一度送られることがある。
+        /// 次の操作の前に端末とのやりとりが静まるのを待つ。
+        /// </summary>
+        static void Settle(Process bht)
+        {
+            Func<int> transfers = () => { lock (bht) return H.Output(bht).Count(l => l != "<< 06" && l != ">> 060000"); };
+            DateTime end = DateTime.Now.AddSeconds(120);
+            int count;
+            do
+            {
+                count = transfers();
+                Thread.Sleep(7000);
+            } while (count != transfers() && DateTime.Now < end);
         }
 
         static int Color(System.Drawing.Icon icon)
