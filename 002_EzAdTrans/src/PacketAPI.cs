@@ -51,7 +51,6 @@ namespace EzAdTrans
         private const string CODE_KEEPALIVE = "06";
 
         // 結果
-        private const int RESULT_RESEND = -10013;
         private const int RESULT_BAD_PACKET = -10012;
 
         #region 作成
