@@ -755,7 +755,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			bool bDataItemFlag = false;					//コレクション・明細の参照を確認するフィールド
 
 			//各作業のコレクション・明細のタグが無いならば
-			if (0 == m_lweItem[iWorkIndex].m_iTagiLine)
+			if (0 == m_lweItem[iItemListLine].m_iTagiLine)
 			{
 				//チェックの場合はマスタ項目を追加し、バーコード入力のみにする
 				if (COLLECT_WORK != ((WorkData)alWorkData[iWorkIndex]).WorkType)
@@ -769,7 +769,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			//タグの次の行がファイルに無いならば
 			if (iReadLine >= m_strFile.Length)
 			{
-				CheckDataItemNum(bDataItemFlag, iWorkIndex);
+				CheckDataItemNum(bDataItemFlag, iWorkIndex, iItemListLine);
 				return;
 			}
 
@@ -780,11 +780,11 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 				if(m_strFile[iReadLine].StartsWith("\""))
 				{
 					//コレクション・明細行のエラー情報格納用要素を増築、設定行をセット
-					m_lweItem[iWorkIndex].m_lParamError.Add(new ParamError());
+					m_lweItem[iItemListLine].m_lParamError.Add(new ParamError());
 					// Each quoted line gets its own ParamError, with a 1-based line number,
 					// whether it is H, D or unknown. iParamErrorIndex therefore always points at
 					// the entry just added.
-					m_lweItem[iWorkIndex].m_lParamError[iParamErrorIndex].m_iSetLine = iReadLine + 1;
+					m_lweItem[iItemListLine].m_lParamError[iParamErrorIndex].m_iSetLine = iReadLine + 1;
 
 					//コレクション・明細の項目を取得
 					List<string> lspWorkData = ClipItem(m_strFile[iReadLine]);
@@ -798,19 +798,19 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 							if (MAX_HEADER_NUM > ((WorkData)alWorkData[iWorkIndex]).alHeader.Count)
 							{
 								((WorkData)alWorkData[iWorkIndex]).alHeader.Add(new ItemData(""));
-								SetItemData(lspWorkData, (ItemData)((WorkData)alWorkData[iWorkIndex]).alHeader[iHeaderItemIndex], m_lweItem[iWorkIndex].m_lParamError[iParamErrorIndex]);
+								SetItemData(lspWorkData, (ItemData)((WorkData)alWorkData[iWorkIndex]).alHeader[iHeaderItemIndex], m_lweItem[iItemListLine].m_lParamError[iParamErrorIndex]);
 								iHeaderItemIndex ++;
 							}
 							else
 							{
 								//ヘッダー項目数超過エラーを表示
-								m_lweItem[iWorkIndex].m_bOverHeaderItemNum = true;
+								m_lweItem[iItemListLine].m_bOverHeaderItemNum = true;
 							}
 						}
 						else
 						{
 							// チェックの場合はヘッダー項目数超過エラーを表示
-							m_lweItem[iWorkIndex].m_bOverHeaderItemNum = true;
+							m_lweItem[iItemListLine].m_bOverHeaderItemNum = true;
 						}
 					}
 					//データ項目情報格納クラスへの格納
@@ -820,7 +820,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 						if (COLLECT_WORK != ((WorkData)alWorkData[iWorkIndex]).WorkType 
 							&& 1 <= ((WorkData)alWorkData[iWorkIndex]).alData.Count)
 						{
-							m_lweItem[iWorkIndex].m_bOverDataItemNum = true;
+							m_lweItem[iItemListLine].m_bOverDataItemNum = true;
 							return;
 						}
 
@@ -828,7 +828,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 						if (MAX_DATA_NUM > ((WorkData)alWorkData[iWorkIndex]).alData.Count)
 						{
 							((WorkData)alWorkData[iWorkIndex]).alData.Add(new ItemData(""));
-							SetItemData(lspWorkData, (ItemData)((WorkData)alWorkData[iWorkIndex]).alData[iDataItemIndex], m_lweItem[iWorkIndex].m_lParamError[iParamErrorIndex]);
+							SetItemData(lspWorkData, (ItemData)((WorkData)alWorkData[iWorkIndex]).alData[iDataItemIndex], m_lweItem[iItemListLine].m_lParamError[iParamErrorIndex]);
 							// This records that at least one data item was stored, even if some of
 							// its fields had errors, so CheckDataItemNum will not report "no
 							// data".
@@ -838,7 +838,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 							if(COLLECT_WORK != ((WorkData)alWorkData[iWorkIndex]).WorkType && INPUT_BAR != ((ItemData)((WorkData)alWorkData[iWorkIndex]).alData[iDataItemIndex]).InputWay)
 							{
 								//範囲エラーを表示し、バーコード入力のみに設定
-								m_lweItem[iWorkIndex].m_lParamError[iParamErrorIndex].m_bRange = true;
+								m_lweItem[iItemListLine].m_lParamError[iParamErrorIndex].m_bRange = true;
 								((ItemData)((WorkData)alWorkData[iWorkIndex]).alData[iDataItemIndex]).InputWay = INPUT_BAR;
 							}
 							iDataItemIndex ++;
@@ -846,13 +846,13 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 						else
 						{
 							//データ項目数超過エラーを表示
-							m_lweItem[iWorkIndex].m_bOverDataItemNum = true;
+							m_lweItem[iItemListLine].m_bOverDataItemNum = true;
 						}
 					}
 					else
 					{
 						//HもしくはDを記憶できていないならエラーを表示
-						m_lweItem[iWorkIndex].m_lParamError[iParamErrorIndex].m_bKind = true;
+						m_lweItem[iItemListLine].m_lParamError[iParamErrorIndex].m_bKind = true;
 					}
 
 					// This advances for every quoted line, matching the ParamError added above.
@@ -861,7 +861,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 				else if (m_strFile[iReadLine].StartsWith("["))
 				{
 					//次のタグに到達したら探索を打ち切りそのことを記憶
-					CheckDataItemNum(bDataItemFlag, iWorkIndex);
+					CheckDataItemNum(bDataItemFlag, iWorkIndex, iItemListLine);
 					bLoopBreakFlag = true;
 				}
 				//作業リスト探索用インデックスをインクリメント後、ファイルこれ以上ないなら
@@ -870,7 +870,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 				if (iReadLine >= m_strFile.Length)
 				{
 					//作業リストの探索を打ち切りそのことを記憶
-					CheckDataItemNum(bDataItemFlag, iWorkIndex);
+					CheckDataItemNum(bDataItemFlag, iWorkIndex, iItemListLine);
 					bLoopBreakFlag = true;
 					continue;
 				}
@@ -882,15 +882,16 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 		/// 無ければWorkError型に保持
 		/// </summary>
 		/// <param name="bDataItem">データ項目が正しく記憶できたか</param>
-		/// <param name="iWorkIndex">エラー情報格納クラスの配列の要素番号</param>
-		private void CheckDataItemNum(bool bDataItem, int iWorkIndex)
+		/// <param name="iWorkIndex">作業リストの配列の要素番号</param>
+		/// <param name="iItemListLine">エラー情報格納クラス(作業メニュー)の配列の要素番号</param>
+		private void CheckDataItemNum(bool bDataItem, int iWorkIndex, int iItemListLine)
 		{
 			//データ項目取得されていなかったら
 			if (false == bDataItem )
 			{
 				// For check works, a default master item is added so that the work always ends up
 				// with exactly one data item.
-				m_lweItem[iWorkIndex].m_bNonData = true;
+				m_lweItem[iItemListLine].m_bNonData = true;
 
 				//チェックの場合はマスタ項目を追加
 				if(COLLECT_WORK != ((WorkData)alWorkData[iWorkIndex]).WorkType)
@@ -1833,14 +1834,16 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			strError += MakeMenuTagError();
 			strError += MakeMenuError();
 			//各作業のエラー
+			int iItemListIndex = 0;										//作業リストの要素番号
 			for (int i = 0; i < m_lweItem.Count; i++)
 			{
 				// Works with a bad kind have no WorkData entry, so their item errors are not
 				// listed.
 				if(false == m_weMenu.m_lParamError[i].m_bKind)
 				{
-					strError += MakeListTagError(i);
+					strError += MakeListTagError(iItemListIndex, i);
 					strError += MakeListError(i);
+					iItemListIndex++;
 				}
 			}
 
@@ -2027,8 +2030,9 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 		/// WorkError.csに記憶しているエラーからエラーメッセージを作成
 		/// </summary>
 		/// <param name="iWorkIndex">作業リストの配列の要素番号</param>
+		/// <param name="iItemListLine">作業メニューの配列の要素番号</param>
 		/// <returns="strError">エラーメッセージ</returns>
-		private string MakeListTagError(int iWorkIndex)
+		private string MakeListTagError(int iWorkIndex, int iItemListLine)
 		{
 			//ファイル名表記
 			string strError = m_strFileName + System.Environment.NewLine;
@@ -2057,7 +2061,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			}
 			
 			//タグが見つからない場合
-			if(m_lweItem[iWorkIndex].m_bNonTag)
+			if(m_lweItem[iItemListLine].m_bNonTag)
 			{
 				//コレクション・明細のタグが見つからないエラー
 				return strError + "  " + string.Format(Properties.Resources.ERROR_READ_ITEM_TAG, iReadDataWorkNum.ToString().PadLeft(3, '0')) +
@@ -2065,7 +2069,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			}
 			else
 			{
-				if(m_lweItem[iWorkIndex].m_bOverHeaderItemNum)
+				if(m_lweItem[iItemListLine].m_bOverHeaderItemNum)
 				{
 					//ヘッダーの項目数超過エラー
 					if (COLLECT_WORK == ((WorkData)alWorkData[iWorkIndex]).WorkType)
@@ -2079,7 +2083,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 					}
 				}
 
-				if(m_lweItem[iWorkIndex].m_bNonData)
+				if(m_lweItem[iItemListLine].m_bNonData)
 				{
 					//データ項目を一つも記憶できていないエラー
 					if (COLLECT_WORK == ((WorkData)alWorkData[iWorkIndex]).WorkType)
@@ -2093,7 +2097,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 					}
 				}
 
-				if(m_lweItem[iWorkIndex].m_bOverDataItemNum)
+				if(m_lweItem[iItemListLine].m_bOverDataItemNum)
 				{
 					//データの項目数超過エラー
 					if (COLLECT_WORK == ((WorkData)alWorkData[iWorkIndex]).WorkType)

@@ -135,6 +135,17 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool.Tests
             Assert.Contains(string.Format(Resources.ERROR_READ_NON_DATA_ITEM, "001"), warn);
             Assert.Contains(string.Format(Resources.ERROR_READ_ITEM_TAG, "002"), warn);
             Assert.Single(((WorkData)al[1]).alData);
+
+            // 種類の不正な作業の後の作業も、自分の項目とエラーを持つ
+            warn = Read(Write("[COMMON]", "\"180\",\"-1\",\"-1\",\"-1\",\"-1\"", "[MENU]", "\"9\",\"BADKIND\",\"\",\"\"", "\"0\",\"COLLECT-B\",\"1\",\"B.CSV\"", "\"1\",\"CHK\",\"\",\"\"",
+                "[WORK_002]", "\"H\",\"HEADB\",\"3\",\"1\",\"10\",\"0\",\"\"", "\"D\",\"DATAB1\",\"4\",\"1\",\"99\",\"0\",\"K\"", "\"D\",\"DATAB2\",\"4\",\"1\",\"99\",\"0\",\"R\"",
+                "[WORK_003]", "\"X\",\"bad\"", "\"H\",\"h\",\"3\",\"1\",\"9\",\"0\",\"\"", "\"D\",\"m\",\"4\",\"1\",\"99\",\"0\",\"K\""), out cd, out al);
+            collect = (WorkData)al[0];
+            Assert.Equal(new[] { "HEADB", "DATAB1", "DATAB2" }, new[] { ((ItemData)collect.alHeader[0]).Name, ((ItemData)collect.alData[0]).Name, ((ItemData)collect.alData[1]).Name });
+            Assert.Contains(Resources.ERROR_READ_WORK_TYPE, warn);
+            Assert.Contains("(12) > \"X\",\"bad\"" + Environment.NewLine + "  " + Resources.ERROR_READ_ITEM_TYPE, warn);
+            Assert.Contains(Resources.ERROR_READ_HEADER_NUM_CHECK, warn);
+            Assert.DoesNotContain(Resources.ERROR_READ_NON_DATA_ITEM, warn);
         }
 
         [Fact]
