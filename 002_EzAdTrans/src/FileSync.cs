@@ -1296,6 +1296,11 @@ namespace EzAdTrans
 			try
 			{
 				file = new FileInfo(filename);
+				// ファイルが既に無ければ転送中止(MonoはFileNotFoundExceptionではなくArgumentExceptionを投げる)
+				if (!file.Exists)
+				{
+					return -10022;
+				}
 				file.IsReadOnly = false;
 			}
 			catch (FileNotFoundException e)

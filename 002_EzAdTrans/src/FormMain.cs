@@ -407,6 +407,8 @@ namespace EzAdTrans
 		/// <param name="e">イベント</param>
 		private void Action_Load(object sender, EventArgs e)
 		{
+			// ロード処理は初回のみ(Monoはタスクバー表示の変更でウィンドウを作り直すたびにLoadを発生させる)
+			this.Load -= new System.EventHandler(this.Action_Load);
 			// 使用可能Ｃｏｍポート取得
 			string[] ports = SerialPort.GetPortNames();
 			// 昇順で並び替え
@@ -762,10 +764,10 @@ namespace EzAdTrans
 				//終了
 				return;
 			}
+			//タスクバー非表示(Monoは非表示後に変更すると作り直したウィンドウを再表示するので先に行う)
+			ShowInTaskbar = false;
 			//画面を非表示
 			this.Hide();
-			//タスクバー非表示
-			ShowInTaskbar = false;
 		}
 		/// <summary>
 		/// メインスレッドの終了処理

@@ -35,6 +35,14 @@ namespace EzAdTrans.Tests
                 Assert.True(w.Field<Thread>("m_zThread").IsAlive);
                 Assert.Equal(folder + "2", H.ReadConfig().Path);
 
+                // 同期中に閉じて開き直す: 同期は続き、ロードは一度だけ(ポートは一つずつ)
+                H.UI(w.Form, () => w.Form.Close());
+                H.WaitFor(() => !w.Form.Visible, 5, "hidden");
+                w.Menu("menuOpen");
+                H.WaitFor(() => w.Form.Visible, 5, "shown again");
+                Assert.True(w.Field<Button>("buttonStop").Enabled);
+                Assert.Equal(ports.Items.Cast<string>().Distinct().Count(), ports.Items.Count);
+
                 w.Click("buttonStop");
                 H.WaitFor(() => w.Field<Button>("buttonStart").Enabled, 10, "stopped");
                 Assert.True(ports.Enabled);

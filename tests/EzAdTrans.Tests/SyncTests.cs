@@ -68,6 +68,13 @@ namespace EzAdTrans.Tests
                 File.Move(Path.Combine(folder, "SET.04D"), Path.Combine(folder, "REN.04D"));
                 H.WaitFor(() => File.Exists(Path.Combine(terminal, "REN.04D")) && !File.Exists(Path.Combine(terminal, "SET.04D")), 30, "renamed");
                 Settle(bht);
+
+                // 送信中に名前を変えても同期は続き、端末には新しい名前だけが残る
+                File.WriteAllText(Path.Combine(folder, "NEW1.TXT"), "one");
+                H.WaitFor(() => H.Said(bht, "<< 02NEW1.TXT"), 30, "NEW1.TXT on its way");
+                File.Move(Path.Combine(folder, "NEW1.TXT"), Path.Combine(folder, "NEW2.TXT"));
+                H.WaitFor(() => File.Exists(Path.Combine(terminal, "NEW2.TXT")) && !File.Exists(Path.Combine(terminal, "NEW1.TXT")), 60, "NEW2.TXT on the terminal");
+                Settle(bht);
                 H.WaitFor(() => H.Said(bht, "<< 06"), 60, "keep-alive");
 
                 // 送信中に停止: 端末と一致するファイルは消え、端末にないファイルは残る
@@ -81,7 +88,7 @@ namespace EzAdTrans.Tests
         }
 
         /// <summary>
-        /// Mono の inotify は時刻の設定1回に変更イベントを複数上げ、送ったファイルがもう一度送られることがある。
+        /// Mono の inotify は書き込みや時刻の設定1回に変更イベントを複数上げ、ファイルが何度か送られる。
         /// 次の操作の前に端末とのやりとりが静まるのを待つ。
         /// </summary>
         static void Settle(Process bht)
