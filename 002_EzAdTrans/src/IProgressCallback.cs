@@ -22,12 +22,6 @@ namespace EzAdTrans
         void SetText(string text);
 
         /// <summary>
-        /// 値を変更する
-        /// </summary>
-        /// <param name="value">設定値</param>
-        void SetValue(int value);
-
-        /// <summary>
         /// 処理を終了する前に呼び出される
         /// </summary>
         void End();

@@ -100,8 +100,8 @@ namespace EzAdTrans
         /// <returns>メッセージ</returns>
         private static string GetErrorMessage(int error)
         {
-            // Ymodemの結果
-            if (error <= -20000 || error == -19899)
+            // Ymodemの結果(転送ツールの終了コード-20000、例外時は-19899)
+            if (error < -10099)
             {
                 return Resources.Resources.ERROR_YMODEM;
             }
@@ -190,10 +190,13 @@ namespace EzAdTrans
             DialogResult[] results = (buttons == MessageBoxButtons.YesNo)
                 ? new DialogResult[] { DialogResult.Yes, DialogResult.No }
                 : new DialogResult[] { DialogResult.OK };
+            string[] texts = (buttons == MessageBoxButtons.YesNo)
+                ? new string[] { "はい", "いいえ" }
+                : new string[] { "OK" };
             for (int i = 0; i < results.Length; i++)
             {
                 Button button = new Button();
-                button.Text = results[i].ToString();
+                button.Text = texts[i];
                 button.Name = "button" + results[i].ToString();
                 button.DialogResult = results[i];
                 button.SetBounds(400 - (results.Length - i) * 90, 112, 80, 26);

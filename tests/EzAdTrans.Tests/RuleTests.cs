@@ -138,10 +138,10 @@ namespace EzAdTrans.Tests
             {
                 Tuple.Create(-10001, Resources.Resources.ERROR_SYNCPORTOPEN),
                 Tuple.Create(-10011, Resources.Resources.ERROR_TIMEOUT),
-                Tuple.Create(-20003, Resources.Resources.ERROR_YMODEM),
+                Tuple.Create(-20000 + 1, Resources.Resources.ERROR_YMODEM),
                 Tuple.Create((int)ErrorCode.INTERNAL_ERROR, Resources.Resources.ERROR_AUTOPORT),
                 Tuple.Create(-10005, Resources.Resources.ERROR_EXISTFILE),
-                Tuple.Create(-12345, Resources.Resources.ERROR_PROGRAM),
+                Tuple.Create(-10007, Resources.Resources.ERROR_PROGRAM),
             };
             foreach (var c in cases)
             {
