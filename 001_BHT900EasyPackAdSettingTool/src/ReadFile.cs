@@ -2038,27 +2038,8 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			string strError = m_strFileName + System.Environment.NewLine;
 			//発生したエラー文の比較用
 			string strCheck = strError;
-			//作業リストの配列の要素番号をメッセージ作成用の数値に変更
-			int iReadDataWorkNum = 0;
-			// Converts the index among valid-kind works back to the 1-based menu number used in
-			// [WORK_nnn]. For example, with kinds ok, bad, ok, iWorkIndex 1 maps to i = 2 and so
-			// WORK_003.
-			int iNonSetNum = 0;
-
-			//読み込みを開始する作業のタグ番号を取得
-			for (int i = 0; i < m_iWorkNum; i ++)
-			{
-				if (m_weMenu.m_lParamError[i].m_bKind)
-				{
-					iNonSetNum ++;
-				}
-
-				if (i - iNonSetNum >= iWorkIndex)
-				{
-					iReadDataWorkNum = i + 1;
-					break;
-				}
-			}
+			//作業メニューの配列の要素番号をメッセージ作成用の数値([WORK_nnn]の番号)に変更
+			int iReadDataWorkNum = iItemListLine + 1;
 			
 			//タグが見つからない場合
 			if(m_lweItem[iItemListLine].m_bNonTag)
