@@ -176,6 +176,12 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 				MessageBox.Show(e.Message, Properties.Resources.TITLE_APPLICATION);
 				return false;
 			}
+			//ファイルが無い、他のプロセスが使用中など
+			catch (IOException e)
+			{
+				MessageBox.Show(e.Message, Properties.Resources.TITLE_APPLICATION);
+				return false;
+			}
 
 			//読み取ったデータを各クラスに格納
 			GetTagLine();

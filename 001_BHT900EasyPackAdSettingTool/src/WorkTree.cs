@@ -441,8 +441,9 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			int iTreeNodesCount = mfForm.treeView.Nodes[INDEX_WORK_LIST].Nodes.Count;
 			for( int i = 0; i < iTreeNodesCount; ++i )
 			{
-				// Every work is renumbered from 1 by its position after the removal.
-				mfForm.treeView.Nodes[INDEX_WORK_LIST].Nodes[i].Text = (i + 1).ToString() 
+				// Every work is renumbered from 1 by its position after the removal, and the tenth
+				// shows as 0, the same wrap as when adding.
+				mfForm.treeView.Nodes[INDEX_WORK_LIST].Nodes[i].Text = ((i + 1) % MAX_WORK).ToString() 
 					+ PAUSE_CHAR + ((WorkData)alWorkData[i]).WorkName;
 			}
 		

@@ -46,12 +46,13 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
         }
 
         /// <summary>
-        /// Returns false only when access to the path is denied; any other I/O or encoding
-        /// exception propagates to the caller.
+        /// Returns false when access to the path is denied or the file cannot be written (I/O
+        /// error); any other exception propagates to the caller. The file is closed either way.
         /// </summary>
         public bool WriteSetting(string strFilePath)
         {
             int iWorkCount = alWorkData.Count;
+            StreamWriter objStreamWriter = null;
 
             try
             {
@@ -59,7 +60,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
                 Encoding encode = System.Text.Encoding.GetEncoding(Properties.Resources.CHAR_CODE);
 
                 //// ストリームオブジェクトの作成 (ファイル書き出し用)
-                StreamWriter objStreamWriter = new StreamWriter(strFilePath, false, Encoding.GetEncoding(Properties.Resources.CHAR_CODE));
+                objStreamWriter = new StreamWriter(strFilePath, false, Encoding.GetEncoding(Properties.Resources.CHAR_CODE));
 
                 ////コメント書き込み
                 objStreamWriter.WriteLine(Properties.Resources.FILE_COMMENT_HEADER);
@@ -118,6 +119,19 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
                 // A message box is shown here, so this method must run on the UI thread.
                 System.Windows.Forms.MessageBox.Show(eUnauthorized.Message, Properties.Resources.TITLE_APPLICATION);
                 return false;
+            }
+            catch (IOException eIO)    // 入出力の例外(他のプロセスが使用中、ディスクの空き不足など)
+            {
+                System.Windows.Forms.MessageBox.Show(eIO.Message, Properties.Resources.TITLE_APPLICATION);
+                return false;
+            }
+            finally
+            {
+                //// 例外が起きてもストリームオブジェクトを終了する
+                if (null != objStreamWriter)
+                {
+                    objStreamWriter.Close();
+                }
             }
 
             return true;

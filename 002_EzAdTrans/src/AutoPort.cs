@@ -451,9 +451,10 @@ namespace EzAdTrans
                 {
                   _pktSize = -1;
                 }
-                // A length that will not parse, or that would pass the end of the buffer (for
-                // example 0600 in 520 bytes), restarts the search for 0x02.
-                if ((_pktSize < 0) || (_pktSize >= data.Length))
+                // A length that will not parse, or whose body read after the 5-byte header would
+                // pass the end of the buffer (for example 0516 in 520 bytes), restarts the search
+                // for 0x02.
+                if ((_pktSize < 0) || (_curPos + _wantSize + _pktSize > data.Length))
                 {
                   _state = 0;
                   _wantSize = 1;

@@ -470,7 +470,7 @@ namespace EzAdTrans
     //      -10012	パスエラー
     //      -10018	規定のパスにファイルなし
     //      -10019  ディレクトリ作成失敗
-    //      -10021	ディレクトリ削除失敗	
+    //      -10021	ディレクトリ削除失敗、ファイル作成失敗	
     //------------------------------------------------
     public static int FileCopy( string sourceFilePath, string destFilePath, bool overwrite )
     {
@@ -518,8 +518,8 @@ namespace EzAdTrans
         }
         try
         {
-          // With overwrite false, an existing target raises IOException and is retried until the
-          // timeout, not returned at once.
+          // With overwrite false, an existing target raises IOException, which is returned at once
+          // (see below) instead of being retried until the timeout.
           File.Copy(sourceFilePath, destFilePath, overwrite);
           _ret = (int)ErrorCode.NORMAL;
         }
@@ -563,6 +563,12 @@ namespace EzAdTrans
         catch (IOException e)
         {
           LogAPI.DebugWriteLine(e.ToString());
+          // 上書きしない指定でコピー先が既にある場合は待っても変わらないので失敗とする
+          if (!overwrite && File.Exists(destFilePath))
+          {
+            LogAPI.WriteException(e.Message);
+            return (int)ErrorCode.CREATEFILE_ERROR;
+          }
           Thread.Sleep(10);
           continue;
         }
@@ -588,15 +594,15 @@ namespace EzAdTrans
     //------------------------------------------------
     public static string GetTimeDirName(DateTime time)
     {
-      // The fields are not zero-padded, so different times can give the same name. For example,
-      // 2020-1-11 gives "2020111..." and 2020-11-1 does too.
+      // The fields are zero-padded to a fixed width, so different times always give different
+      // names. For example, 2020-1-11 gives "20200111..." and 2020-11-1 gives "20201101...".
       return  time.Year.ToString()
-              + time.Month.ToString()
-              + time.Day.ToString()
-              + time.Hour.ToString()
-              + time.Minute.ToString()
-              + time.Second.ToString()
-              + time.Millisecond.ToString();
+              + time.Month.ToString("00")
+              + time.Day.ToString("00")
+              + time.Hour.ToString("00")
+              + time.Minute.ToString("00")
+              + time.Second.ToString("00")
+              + time.Millisecond.ToString("000");
     }
 
     //------------------------------------------------
@@ -634,17 +640,19 @@ namespace EzAdTrans
     //------------------------------------------------
     public static DateTime GetCalenderTime(DateTime time)
     {
-      // Only the year is taken from the current culture's calendar, while month and day come from
-      // the Gregorian value. Under a Thai culture the year becomes the Buddhist-era year with the
-      // same month and day.
+      // Year, month and day are taken from the current culture's calendar and the time is built
+      // again in that same calendar. Under a Thai culture the Buddhist-era year is read back as a
+      // Buddhist-era year, so the result is the same day (February 29 included).
+      Calendar _calendar = Thread.CurrentThread.CurrentCulture.Calendar;
       return new DateTime (
-        Thread.CurrentThread.CurrentCulture.Calendar.GetYear(time),
-        time.Month,
-        time.Day,
+        _calendar.GetYear(time),
+        _calendar.GetMonth(time),
+        _calendar.GetDayOfMonth(time),
         time.Hour,
         time.Minute,
         time.Second,
-        time.Millisecond
+        time.Millisecond,
+        _calendar
         );
     }
 

@@ -5,7 +5,8 @@ using System.IO;
 namespace EzAdTrans
 {
   /// <summary>
-  /// One queued file operation: send, delete or rename. The two timestamps are held in UTC.
+  /// One queued file operation: send, delete or rename. The two timestamps are held in local time,
+  /// as FileInfo.CreationTime and LastWriteTime give them.
   /// </summary>
   class FileProc
   {
@@ -28,8 +29,8 @@ namespace EzAdTrans
     public EnumType zType { get; set; }
     public string szSourceName { get; set; }
     public string szDestName { get; set; }
-    public DateTime creationTime { get; set; }    // UTC
-    public DateTime lastWriteTime { get; set; }   // UTC
+    public DateTime creationTime { get; set; }    // ローカル時刻
+    public DateTime lastWriteTime { get; set; }   // ローカル時刻
 
     //-----------------------------------------------
     // publicメソッド
@@ -99,8 +100,8 @@ namespace EzAdTrans
     // param：
     //      List<FileProc> Type:リスト
     //      string Type:登録するファイル名(ベースのみ)
-    //      DateTime Type:作成日時(UTC)
-    //      DateTime Type:更新日時(UTC)
+    //      DateTime Type:作成日時(ローカル時刻)
+    //      DateTime Type:更新日時(ローカル時刻)
     // return：
     //      true  : 成功
     //      false : 失敗

@@ -1997,9 +1997,9 @@ namespace EzAdTrans
 								}
 								// A length that is not a number, is negative, or could overrun the
 								// buffer resets the parser to hunt for the next start byte instead
-								// of failing the wait. With a 520-byte buffer, any length of 520
-								// or more is rejected.
-								if (d < 0 || d >= data.Length)
+								// of failing the wait. The body is read after the 5-byte header, so
+								// with a 520-byte buffer any length of 516 or more is rejected.
+								if (d < 0 || b + c + d > data.Length)
 								{
 									// 変なサイズなら無視
 									state = 0;

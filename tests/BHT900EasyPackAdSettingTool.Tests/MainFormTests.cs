@@ -118,6 +118,14 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool.Tests
                 Assert.Contains(Resources.ERROR_READ_WORK_TYPE, warn.textError.Text);
                 Assert.True(warn.textError.ReadOnly && warn.textError.Multiline);
                 w.UI(warn.Close);
+
+                // 無いファイルは開けずにメッセージを出し、今の設定を残す
+                string gone = Path.Combine(Path.GetTempPath(), "GONE.04D");
+                File.Delete(gone);
+                object opened = null;
+                Assert.Contains("GONE.04D", w.Answer(() => opened = w.Call("OpenSetting", gone), DialogResult.OK));
+                Assert.False((bool)opened);
+                Assert.Equal(new[] { "1. 入荷", "2. 検品" }, WorkTexts(w));
             }
         }
 
@@ -148,6 +156,10 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool.Tests
                 Assert.True((bool)w.Call("SaveSetting", path));
                 string first = File.ReadAllText(path, Window.SJIS);
                 Assert.Equal(Resources.ERROR_FILE_SAME_NAME, w.Answer(() => w.Call("SaveSetting", path), DialogResult.No));
+                // 書き込めない保存先(無いフォルダ)はメッセージを出して失敗とする
+                object saved = null;
+                w.Answer(() => saved = w.Call("SaveSetting", Path.Combine(dir, "NODIR", "ROUND.04P")), DialogResult.OK);
+                Assert.False((bool)saved);
 
                 Assert.True((bool)w.Call("OpenSetting", path));
                 File.Delete(path);

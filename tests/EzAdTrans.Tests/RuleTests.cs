@@ -82,6 +82,21 @@ namespace EzAdTrans.Tests
             Assert.False(FileAPI.CheckExtension("A.FLD"));
         }
 
+        [Fact]
+        public void BufferCopyWithoutOverwriteFailsAtOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bht-copy-test"), src = Path.Combine(dir, "A.TXT"), dest = Path.Combine(dir, "SUB", "A.TXT");
+            Directory.CreateDirectory(Path.GetDirectoryName(dest));
+            File.WriteAllText(src, "new");
+            File.WriteAllText(dest, "old");
+            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+            Assert.Equal((int)ErrorCode.CREATEFILE_ERROR, FileAPI.FileCopy(src, dest, false));
+            Assert.InRange(sw.ElapsedMilliseconds, 0, 5000);
+            Assert.Equal("old", File.ReadAllText(dest));
+            Assert.Equal(0, FileAPI.FileCopy(src, dest, true));
+            Assert.Equal("new", File.ReadAllText(dest));
+        }
+
         static string Frame(byte[] buf, int len) { return Encoding.ASCII.GetString(buf, 0, len); }
 
         static byte[] Packet(string body)

@@ -90,6 +90,28 @@ namespace EzAdTrans.Tests
         }
 
         [Fact]
+        public void TerminalTimeIsSetUnderAThaiCulture()
+        {
+            string folder = H.NewFolder("BHTTIME"), file = Path.Combine(folder, "A.TXT");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, "a");
+            FileSync fs = new FileSync(new MessageAPI(), null, new YmodemAPI());
+            DateTime t = new DateTime(2024, 2, 29, 10, 11, 12);
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // 仏暦の年でも、うるう日でも、端末の時刻がそのままファイルの時刻になる
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+                Assert.Equal(0, (int)H.Call(fs, "ChangeFileTime", file, t, t));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(t, File.GetLastWriteTime(file));
+        }
+
+        [Fact]
         public void WatcherQueuesChangesAndSkipsTheProgramsOwn()
         {
             string folder = H.NewFolder("BHTWATCH"), temp = Path.Combine(Path.GetTempPath(), "bht-watch-temp");
