@@ -205,7 +205,7 @@ namespace EzAdTrans
 					return State.StateStart;
 				}
 			}
-			else if (error == (-10000 + -25))
+			else if (error == -10025)
 			{
 				LogAPI.WriteSequence("S1:Port Reopen : " + error);
 				ShowErrorMessage(error, false, true, false);
@@ -227,9 +227,8 @@ namespace EzAdTrans
 		{
 			int error;
 
-			uint c = (uint)Environment.TickCount;
-			uint n;
-			const uint t = KEEPALIVE_TIME;
+			uint start = (uint)Environment.TickCount;
+			uint now;
 
 			while (true)
 			{
@@ -251,12 +250,12 @@ namespace EzAdTrans
 				}
 
 				// 定期的にキープアライブ
-				n = (uint)Environment.TickCount;
+				now = (uint)Environment.TickCount;
 				// Unsigned subtraction keeps this correct across TickCount wraparound. The
 				// keep-alive goes out once more than KEEPALIVE_TIME (5000 ms) has passed since
 				// entering this state. Returning StateSync re-enters this method, which restarts
 				// the timer, and the same happens after each queued operation.
-				if (t < (n - c))
+				if (KEEPALIVE_TIME < (now - start))
 				{
 					LogAPI.DebugWriteLine("> command keep alive");
 					if (_execKeepAlive() == 0)
@@ -539,11 +538,11 @@ namespace EzAdTrans
 		private int ExecStart(byte[] data)
 		{
 			int error;
-			int lastWAITNUM;
-			int lastWAISIZE;
+			int countA;
+			int countB;
 
 			// 受信解析
-			error = PacketAPI.ParseStartPacket(data, out lastWAITNUM, out lastWAISIZE);
+			error = PacketAPI.ParseStartPacket(data, out countA, out countB);
 			if (error != 0)
 			{
 				return -10000;
@@ -595,12 +594,12 @@ namespace EzAdTrans
 			}
 
 			// テンポラリディレクトリをチェックする
-			if (FileAPI.DeleteDirectory(tempPath) == -10021)
+			if (FileAPI.DeleteDirectory(tempPath) == (int)ErrorCode.CLEANUP_ERR)
 			{
 				// 返答
 				int retSize0 = PacketAPI.MakeReturnPacket(data, "0001");
 				_sendPacket(m_zSerialPort, data, retSize0);
-				return -10021;
+				return (int)ErrorCode.CLEANUP_ERR;
 			}
 
 			// テンポラリディレクトリを生成
@@ -611,7 +610,7 @@ namespace EzAdTrans
 					// 返答
 					int retSize0 = PacketAPI.MakeReturnPacket(data, "0001");
 					_sendPacket(m_zSerialPort, data, retSize0);
-					return -10019;
+					return (int)ErrorCode.CREATEDIR_ERROR;
 				}
 			}
 			catch (Exception e)
@@ -620,7 +619,7 @@ namespace EzAdTrans
 				// 返答
 				int retSize0 = PacketAPI.MakeReturnPacket(data, "0001");
 				_sendPacket(m_zSerialPort, data, retSize0);
-				return -10019;
+				return (int)ErrorCode.CREATEDIR_ERROR;
 			}
 
 			// 返答
@@ -645,7 +644,7 @@ namespace EzAdTrans
 			}
 
 			// 受信実行
-			int count = lastWAITNUM + lastWAISIZE;
+			int count = countA + countB;
 			error = execSyncStartWithProgress(count);
 			if (error != 0)
 			{
@@ -869,12 +868,12 @@ namespace EzAdTrans
 		{
 			if (!m_isStart)
 			{
-				return -10010;
+				return (int)ErrorCode.USER_CANCEL;
 			}
 
 			if (m_isCancel)
 			{
-				return -10015;
+				return (int)ErrorCode.CTRLFLOW_FAIL;
 			}
 
 			// コマンドライン作成
@@ -1138,14 +1137,14 @@ namespace EzAdTrans
 				FileInfo file = new FileInfo(filename);
 				if (!file.Exists)
 				{
-					return -10007;
+					return (int)ErrorCode.FILE_SND_RD;
 				}
 			}
 			catch (Exception e)
 			{
 				LogAPI.DebugWriteLine(e.ToString());
 				LogAPI.WriteException(e.Message);
-				return -10007;
+				return (int)ErrorCode.FILE_SND_RD;
 			}
 
 			return 0;
@@ -1238,8 +1237,6 @@ namespace EzAdTrans
 				return -10006;
 			}
 
-			// The decoded text is discarded. This line only mirrors the read in _execCommand.
-			enc.GetString(sendbuf, 5, 2);
 			LogAPI.DebugWriteLine(">>> [S]:" + enc.GetString(sendbuf, 0, send));
 			error = -10012;
 			retry = 5;
@@ -1821,7 +1818,6 @@ namespace EzAdTrans
 			DateTime lastWriteTime = new DateTime();
 			Encoding enc = Encoding.GetEncoding("Shift_JIS");
 
-			enc.GetString(data, 5, 2);
 			LogAPI.DebugWriteLine(">>> [S]:" + enc.GetString(data, 0, len));
 			error = -10012;
 			for (int cnt = 0; cnt < retry; cnt++)
@@ -1864,21 +1860,21 @@ namespace EzAdTrans
 		{
 			if (!m_isStart)
 			{
-				return -10010;
+				return (int)ErrorCode.USER_CANCEL;
 			}
 
 			if (m_isCancel)
 			{
-				return -10015;
+				return (int)ErrorCode.CTRLFLOW_FAIL;
 			}
 
 			if (!port.IsOpen)
 			{
-				return -10020;
+				return (int)ErrorCode.PORT_OPEN_ERR;
 			}
 			if (len <= 0)
 			{
-				return -10012;
+				return (int)ErrorCode.MISMATCH_DATALEN;
 			}
 			// パケットの送信
 			try
@@ -1892,7 +1888,7 @@ namespace EzAdTrans
 			{
 				LogAPI.DebugWriteLine(e.ToString());
 				LogAPI.WriteException(e.Message);
-				return -10016;
+				return (int)ErrorCode.FILE_SND_WRT;
 			}
 			return 0;
 		}
@@ -1911,17 +1907,17 @@ namespace EzAdTrans
 			// state 2 takes the body. Example: 0x02 "0012" then 12 bytes fills data[0..16]. A
 			// timeout of 0 waits until stopped, cancelled or the port cannot be reopened.
 			int state;
-			int b;
-			int c;
-			int d;
+			int curPos;
+			int wantSize;
+			int pktSize;
 			uint ct;
 			uint start;
 			bool bReceive;
 			Encoding enc = Encoding.GetEncoding("Shift_JIS");
 
 			state = 0;
-			c = 1;
-			b = 0;
+			wantSize = 1;
+			curPos = 0;
 			bReceive = true;
 			start = (uint)Environment.TickCount;
 
@@ -1930,13 +1926,13 @@ namespace EzAdTrans
 				// 通信を中止
 				if (!m_isStart)
 				{
-					return -10010;
+					return (int)ErrorCode.USER_CANCEL;
 				}
 
 				// ポートが閉じられた
 				if (m_isCancel)
 				{
-					return -10015;
+					return (int)ErrorCode.CTRLFLOW_FAIL;
 				}
 
 				// ポートが開いていないようだ
@@ -1964,52 +1960,52 @@ namespace EzAdTrans
 				// パケットの受信
 				try
 				{
-					// Reads only once the whole next piece is buffered, so the running offset b
+					// Reads only once the whole next piece is buffered, so the running offset curPos
 					// and the state advance in whole steps and a short read never leaves a partial
 					// length field.
-					if (port.BytesToRead >= c)
+					if (port.BytesToRead >= wantSize)
 					{
-						port.Read(data, b, c);
+						port.Read(data, curPos, wantSize);
 
 						switch (state)
 						{
 							case 0:
 								LogAPI.DebugWriteLine(">>>> r state0");
-								if (data[b] != 0x02)
+								if (data[curPos] != 0x02)
 								{
 									// *STXじゃなかったら無視
 									break;
 								}
-								b = b + c;
+								curPos = curPos + wantSize;
 								state = 1;
-								c = 4;
+								wantSize = 4;
 								break;
 							case 1:
 								LogAPI.DebugWriteLine(">>>> r state1");
 								// サイズ取得
 								try
 								{
-									d = int.Parse(enc.GetString(data, b, c));
+									pktSize = int.Parse(enc.GetString(data, curPos, wantSize));
 								}
 								catch
 								{
-									d = -1;
+									pktSize = -1;
 								}
 								// A length that is not a number, is negative, or could overrun the
 								// buffer resets the parser to hunt for the next start byte instead
 								// of failing the wait. The body is read after the 5-byte header, so
 								// with a 520-byte buffer any length of 516 or more is rejected.
-								if (d < 0 || b + c + d > data.Length)
+								if (pktSize < 0 || curPos + wantSize + pktSize > data.Length)
 								{
 									// 変なサイズなら無視
 									state = 0;
-									c = 1;
-									b = 0;
+									wantSize = 1;
+									curPos = 0;
 									break;
 								}
 								state = 2;
-								b = b + c;
-								c = d;
+								curPos = curPos + wantSize;
+								wantSize = pktSize;
 								break;
 							case 2:
 								LogAPI.DebugWriteLine(">>>> r state2");
@@ -2036,7 +2032,7 @@ namespace EzAdTrans
 					if (timeout < (ct - start))
 					{
 						LogAPI.DebugWriteLine(">>>> r timeout" + timeout);
-						return -10011;
+						return (int)ErrorCode.RECV_TIMEOUT;
 					}
 				}
 				Thread.Sleep(10);
