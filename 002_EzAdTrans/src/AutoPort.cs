@@ -52,8 +52,8 @@ namespace EzAdTrans
     private delegate int ExecPortOpenDelegate( SerialPort port,
                                                uint timeout,
                                                bool isCommandLine,
-                                               out string portDelegate,
-                                               out string baudRateDelegate );
+                                               out string portText,
+                                               out string baudRateText );
 
     // ===================================================
     // constractor
@@ -195,7 +195,7 @@ namespace EzAdTrans
               break;
             }
 
-            Thread.Sleep((int)10);
+            Thread.Sleep(10);
           }
         }
         catch (Exception e)
@@ -255,13 +255,13 @@ namespace EzAdTrans
     //-----------------------------------------------
     // port open実行
     //-----------------------------------------------
-    private int _execPortOpen( SerialPort port, uint timeout, bool isCommandLine, out string portDelegate, out string baudRateDelegate )
+    private int _execPortOpen( SerialPort port, uint timeout, bool isCommandLine, out string portText, out string baudRateText )
     {
       // 520 bytes is the largest frame accepted. _waitPacket turns away any stated length of 520
       // or more.
       byte[] _buf = new byte[520];
-      portDelegate = string.Empty;
-      baudRateDelegate = string.Empty;
+      portText = string.Empty;
+      baudRateText = string.Empty;
 
       port.DiscardInBuffer();
       port.DiscardOutBuffer();
@@ -315,8 +315,8 @@ namespace EzAdTrans
         }
 
         // StartPacket
-        int _from, _len;
-        if (PacketAPI.ParseStartPacket(_buf, out _from, out _len) == (int)ErrorCode.NORMAL)
+        int _countA, _countB, _len;
+        if (PacketAPI.ParseStartPacket(_buf, out _countA, out _countB) == (int)ErrorCode.NORMAL)
         {
           if (!isCommandLine)
           {
@@ -333,8 +333,8 @@ namespace EzAdTrans
           _sendPacket(port, _buf, _len);
 
           //  AutoPort完了
-          portDelegate = port.PortName;
-          baudRateDelegate = port.BaudRate.ToString();
+          portText = port.PortName;
+          baudRateText = port.BaudRate.ToString();
           m_isAutoPortOpen = false;
           return (int)ErrorCode.NORMAL;
         }
@@ -424,7 +424,7 @@ namespace EzAdTrans
         {
           // Reads happen only once a whole step is buffered, so each Read call takes exactly
           // _wantSize bytes.
-          if ((port.BytesToRead) >= _wantSize)
+          if (port.BytesToRead >= _wantSize)
           {
             port.Read(data, _curPos, _wantSize);
             switch (_state)
@@ -433,7 +433,7 @@ namespace EzAdTrans
                 LogAPI.DebugWriteLine(" >>>> r state0");
                 // Any byte that is not 0x02 is dropped, and _curPos stays at 0 until a frame start
                 // is seen.
-                if (data[_curPos] == (Byte)0x02)
+                if (data[_curPos] == 0x02)
                 {
                   _curPos += _wantSize;
                   _state = 1;
@@ -491,7 +491,7 @@ namespace EzAdTrans
           }
         }
 
-        Thread.Sleep((int)10);
+        Thread.Sleep(10);
       }
       return (int)ErrorCode.NORMAL;
     }

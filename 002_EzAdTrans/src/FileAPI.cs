@@ -58,14 +58,14 @@ namespace EzAdTrans
 		  string _ext      = Path.GetExtension(filePath);
 		  // Encoding.Default is the system ANSI code page. A non-ASCII character becomes bytes
 		  // outside 0x20 to 0x7E, so the name is turned down.
-		  Encoding _euc_jp = Encoding.Default;
+		  Encoding _encoding = Encoding.Default;
 
-      if (!CheckCodeASCII(_euc_jp.GetBytes(_filename)))
+      if (!CheckCodeASCII(_encoding.GetBytes(_filename)))
       {
         return false;
       }
 
-      if (!CheckCodeASCII(_euc_jp.GetBytes(_ext)))
+      if (!CheckCodeASCII(_encoding.GetBytes(_ext)))
       {
         return false;
       }
@@ -384,7 +384,7 @@ namespace EzAdTrans
         _nowTime = (uint)Environment.TickCount;
         // The retry time limit is 300000 ms, which is five minutes. TickCount is cast to uint so
         // the result holds across counter wraparound.
-        if ((uint)FILECOPY_TIMEOUT < _nowTime - _startTime)
+        if (FILECOPY_TIMEOUT < _nowTime - _startTime)
         {
           return (int)ErrorCode.FILE_SND_RD;
         }
@@ -512,7 +512,7 @@ namespace EzAdTrans
       while (true)
       {
         _nowTime = (uint)Environment.TickCount;
-        if ((uint)FILECOPY_TIMEOUT < _nowTime - _startTime)
+        if (FILECOPY_TIMEOUT < _nowTime - _startTime)
         {
           return (int)ErrorCode.FILE_SND_RD;
         }
