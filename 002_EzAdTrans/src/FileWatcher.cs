@@ -67,7 +67,7 @@ namespace EzAdTrans
             this.NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite;
 
             /* イベントを登録 */
-            this.Renamed += new RenamedEventHandler(this.Action_WatherRenamed);
+            this.Renamed += new RenamedEventHandler(this.Action_WatcherRenamed);
             this.Deleted += new FileSystemEventHandler(this.Action_WatcherDeleted);
             this.Created += new FileSystemEventHandler(this.Action_WatcherCreated);
             this.Changed += new FileSystemEventHandler(this.Action_WatcherChanged);
@@ -141,7 +141,7 @@ namespace EzAdTrans
             if (iResult != 0)
             {
                 //キャンセルの場合は処理を終了する
-                if (iResult == -10018)
+                if (iResult == (int)ErrorCode.ERR_SEND_FILE_NOTEXIST)
                 {
                     return;
                 }
@@ -225,7 +225,7 @@ namespace EzAdTrans
             if (ret != 0)
             {
                 //バッファコピー中断の場合
-                if (ret == -10018)
+                if (ret == (int)ErrorCode.ERR_SEND_FILE_NOTEXIST)
                 {
                     //バッファコピー中断処理は終了する
                     return;
@@ -296,7 +296,7 @@ namespace EzAdTrans
             if (iResult != 0)
             {
                 //キャンセルの場合は処理を終了する
-                if (iResult == -10018)
+                if (iResult == (int)ErrorCode.ERR_SEND_FILE_NOTEXIST)
                 {
                     return;
                 }
@@ -338,7 +338,7 @@ namespace EzAdTrans
             if (ret != 0)
             {
                 //バッファコピー中断の場合
-                if (ret == -10018)
+                if (ret == (int)ErrorCode.ERR_SEND_FILE_NOTEXIST)
                 {
                     //バッファコピー中断処理は終了する
                     return;
@@ -402,7 +402,7 @@ namespace EzAdTrans
         /// </summary>
         /// <param name="sender">送信元の object</param>
         /// <param name="e">イベントデータを含む RenamedEventArgs</param>
-        private void Action_WatherRenamed(object sender, RenamedEventArgs e)
+        private void Action_WatcherRenamed(object sender, RenamedEventArgs e)
         {
             string fileName = e.FullPath.ToUpper();                          //取得及びデバック出力
             string oldFileName = e.OldFullPath.ToUpper();                    //変更前ファイル名

@@ -145,9 +145,9 @@ namespace EzAdTrans.Tests
             Assert.Equal(t.AddHours(1), queue.Dequeue().lastWriteTime);
 
             own.Add(new FileProc { zType = FileProc.EnumType.Rename, szSourceName = a, szDestName = folder + "/B.TXT" });
-            H.Call(fw, "Action_WatherRenamed", fw, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "B.TXT", "A.TXT"));
+            H.Call(fw, "Action_WatcherRenamed", fw, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "B.TXT", "A.TXT"));
             Assert.Empty(queue);
-            H.Call(fw, "Action_WatherRenamed", fw, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "C.TXT", "B.TXT"));
+            H.Call(fw, "Action_WatcherRenamed", fw, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "C.TXT", "B.TXT"));
             FileProc renamed = queue.Dequeue();
             Assert.Equal(new object[] { FileProc.EnumType.Rename, folder + "/B.TXT", folder + "/C.TXT" }, new object[] { renamed.zType, renamed.szSourceName, renamed.szDestName });
 
