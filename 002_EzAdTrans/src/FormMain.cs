@@ -608,7 +608,7 @@ namespace EzAdTrans
 			switch( m.Msg )
 			{
 				//開始メッセージ
-				case 1024:
+				case (int)WindowMessageAPI.EnumIcon.IconStart:
 				{
 					//アイコンを緑色に
 					ChangeIcon( EzAdTrans.Resources.Resources.taskG );
@@ -617,21 +617,21 @@ namespace EzAdTrans
 					break;
 				}
 				// 停止メッセージ
-				case 1025:
+				case (int)WindowMessageAPI.EnumIcon.IconEnd:
 				{
 					//アイコンを青色に
 					ChangeIcon( EzAdTrans.Resources.Resources.taskB );
 					break;
 				}
 				//タスクエラーメッセージ
-				case 1026:
+				case (int)WindowMessageAPI.EnumIcon.IconSync:
 				{
 					//アイコンを赤色に
 					ChangeIcon( EzAdTrans.Resources.Resources.taskR );
 					break;
 				}
 				//終了メッセージ
-				case 1280:
+				case WindowMessageAPI.WM_APP_EXIT:
 				{
 					// アプリケーション終了フラグON
 					m_isAplEnd = true;

@@ -20,7 +20,7 @@ namespace EzAdTrans
         }
 
         // 終了メッセージ
-        private const int WM_APP_EXIT = 1280;
+        public const int WM_APP_EXIT = 1280;
         // メインウィンドウのタイトル
         private const string MAIN_WINDOW_TITLE = "EzAdTrans";
 
