@@ -32,7 +32,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
     class WorkError
     {
         public List<ParamError> m_lParamError = new List<ParamError>();
-        public int     m_iTagiLine;
+        public int     m_iTagLine;
 		public bool    m_bNonTag;
         public bool    m_bNonSetValue;
         public bool    m_bWorkNum;

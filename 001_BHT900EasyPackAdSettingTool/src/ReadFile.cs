@@ -224,16 +224,16 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			}
 
 			//作業メニューのタグの有無および行番号を取得
-			if(!SearchTag("[MENU]", ref m_weMenu.m_iTagiLine))
+			if(!SearchTag("[MENU]", ref m_weMenu.m_iTagLine))
 			{
-				// When the tag is missing, m_iTagiLine stays 0, so the loop below scans from the
+				// When the tag is missing, m_iTagLine stays 0, so the loop below scans from the
 				// first line of the file.
 				m_weMenu.m_bNonTag = true;
 			}
 
 			//登録されている作業の数を取得
 			//読み込んだ行の配列数のループ
-			for (int i = m_weMenu.m_iTagiLine; i < m_strFile.Length; i++)
+			for (int i = m_weMenu.m_iTagLine; i < m_strFile.Length; i++)
 			{
 				//行の先頭が"なら作業メニューの行
 				if (m_strFile[i].StartsWith("\""))
@@ -282,7 +282,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 				}
 				// iTagLine stays 0 when the tag is absent. SetItemList checks for 0 to apply the
 				// no-tag handling.
-				m_lweItem[i - 1].m_iTagiLine = iTagLine;
+				m_lweItem[i - 1].m_iTagLine = iTagLine;
 			}
 		}
 
@@ -636,7 +636,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			}
 
 			//作業の種類がとりうる数なら、WorkDataクラスのインスタンスを追加
-			if (0 <= iDataInt && 2 >= iDataInt)
+			if (COLLECT_WORK <= iDataInt && MULTI_CHECK_WORK >= iDataInt)
 			{
 				alWorkData.Add(new WorkData(iDataInt));
 				return;
@@ -756,12 +756,12 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			int iHeaderItemIndex = 0;					//ヘッダー項目読み込み用
 			int iDataItemIndex = 0;						//データ項目読み込み用
 			int iParamErrorIndex = 0;					//エラーが起きた作業の配列取得用
-			int iReadLine = m_lweItem[iItemListLine].m_iTagiLine;		//読み込みを開始する行
+			int iReadLine = m_lweItem[iItemListLine].m_iTagLine;		//読み込みを開始する行
 			bool bLoopBreakFlag = false;				//作業リストのループを抜くかのフラグ
 			bool bDataItemFlag = false;					//コレクション・明細の参照を確認するフィールド
 
 			//各作業のコレクション・明細のタグが無いならば
-			if (0 == m_lweItem[iItemListLine].m_iTagiLine)
+			if (0 == m_lweItem[iItemListLine].m_iTagLine)
 			{
 				//チェックの場合はマスタ項目を追加し、バーコード入力のみにする
 				if (COLLECT_WORK != ((WorkData)alWorkData[iWorkIndex]).WorkType)
@@ -965,14 +965,14 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			{
 				// A key-only item needs 6 fields (marker, name, input, min, max, overlap). Other
 				// items also need a barcode field, 7 in total.
-				if (INPUT_KEY + 3 > lItem.Count)
+				if (ITEM_LIST_BAR_INDEX > lItem.Count)
 				{
 					peError.m_bCount = true;
 				}
 			}
 			else
 			{
-				if (INPUT_BOTH > lItem.Count)
+				if (ITEM_LIST_BAR_INDEX + 1 > lItem.Count)
 				{
 					peError.m_bCount = true;
 				}
@@ -1143,7 +1143,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			BarcodeSet bsBar = new BarcodeSet();
 
 			//バーコード記号体系の項目が1つなら
-			if (INPUT_BOTH == lBar.Count)
+			if (ITEM_LIST_BAR_INDEX + 1 == lBar.Count)
 			{
 				//バーコードの項目が空ならデフォルト値をセット
 				if (0 >= lBar[ITEM_LIST_BAR_INDEX].Length)
@@ -1262,7 +1262,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 				{
 					//チェックする際のポイント用変数
 					int iBarType	= 0;	//バーコード記号体系の足し算
-					int iIntegT		= 1;	//バーコード記号体系+1の掛け算
+					int iBarProduct	= 1;	//バーコード記号体系+1の掛け算
 					int iBarCheck	= 0;	//チェックデジットの足し算
 					int iAddOn		= 0;	//POS補助コードの足し算
 					int iStartChar	= 0;	//スタート文字の足し算
@@ -1274,7 +1274,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 						// Each symbology parser sets only its own fields and leaves the others at
 						// -1. The sums below rely on that.
 						iBarType	+= bsBarAll[i].iBarType;
-						iIntegT		*= bsBarAll[i].iBarType + 1;
+						iBarProduct	*= bsBarAll[i].iBarType + 1;
 						iBarCheck	+= bsBarAll[i].iCheckDigit;
 						iAddOn		+= bsBarAll[i].iAddOn;
 						iStartChar	+= bsBarAll[i].iStartChar;
@@ -1341,7 +1341,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 					}
 
 					//全記号体系が1つずつ指定されていないなら(0～7の和は28、1～8の積は40320)
-					if(28 != iBarType || 40320 != iIntegT)
+					if(28 != iBarType || 40320 != iBarProduct)
 					{
 						SetDefaultBar(bsBar, peError);
 					}
@@ -1364,7 +1364,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 						else
 						{
 							//全ての記号体系のチェックデジットが無しと確認できた場合
-							bsBar.iCheckDigit = BAR_POS;
+							bsBar.iCheckDigit = 0;
 						}
 					}
 				}
