@@ -56,9 +56,6 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 
             try
             {
-                // This local is never used; the writer below looks up the same encoding itself.
-                Encoding encode = System.Text.Encoding.GetEncoding(Properties.Resources.CHAR_CODE);
-
                 //// ストリームオブジェクトの作成 (ファイル書き出し用)
                 objStreamWriter = new StreamWriter(strFilePath, false, Encoding.GetEncoding(Properties.Resources.CHAR_CODE));
 
@@ -159,7 +156,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 
             // Only collect works (type 0) carry a timestamp and file name; check works leave the
             // last two fields empty, as in "1","name","","".
-            if (((WorkData)alWorkData[iWorkIndex]).WorkType != 0)
+            if (((WorkData)alWorkData[iWorkIndex]).WorkType != COLLECT_WORK)
             {
                 strReturnWorkMenu += "\",\"\"";
                 return strReturnWorkMenu;
@@ -287,8 +284,8 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
             // Codabar rule is "N:" plus start char, stop char, then "C" when CheckDigit is 0, e.g.
             // "N:AB" or "N:??C".
             string strReturnCodabar  = "N:";
-                   strReturnCodabar += ConvertStartSopChar(idData.StartChar);
-                   strReturnCodabar += ConvertStartSopChar(idData.StopChar);
+                   strReturnCodabar += ConvertStartStopChar(idData.StartChar);
+                   strReturnCodabar += ConvertStartStopChar(idData.StopChar);
 
             if (idData.CheckDigit == 0)
             {
@@ -298,35 +295,35 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
             return strReturnCodabar;
         }
 
-        private string ConvertStartSopChar(int iChar)
+        private string ConvertStartStopChar(int iChar)
         {
-            string strReturnStartSopChar = "";
+            string strReturnStartStopChar = "";
 
             // Values outside 0 to 4 give an empty string, shortening the Codabar rule.
             switch (iChar)
             {
                 case CHAR_WILD:
-                    strReturnStartSopChar += "?";
+                    strReturnStartStopChar += "?";
                     break;
 
                 case CHAR_A:
-                    strReturnStartSopChar += "A";
+                    strReturnStartStopChar += "A";
                     break;
 
                 case CHAR_B:
-                    strReturnStartSopChar += "B";
+                    strReturnStartStopChar += "B";
                     break;
 
                 case CHAR_C:
-                    strReturnStartSopChar += "C";
+                    strReturnStartStopChar += "C";
                     break;
 
                 case CHAR_D:
-                    strReturnStartSopChar += "D";
+                    strReturnStartStopChar += "D";
                     break;
             }
 
-            return strReturnStartSopChar;
+            return strReturnStartStopChar;
         }
 
         private string ConvertCode39(ItemData idData)
