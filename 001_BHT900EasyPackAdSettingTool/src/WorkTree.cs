@@ -64,8 +64,8 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			this.alWorkData = alWorkData;
 
 			// WorkListNodeにイメージをセットする
-			mfForm.treeView.Nodes[IMAGE_WORK_LIST].ImageIndex = IMAGE_WORK_LIST;
-			mfForm.treeView.Nodes[IMAGE_WORK_LIST].SelectedImageIndex = IMAGE_WORK_LIST;
+			mfForm.treeView.Nodes[INDEX_WORK_LIST].ImageIndex = IMAGE_WORK_LIST;
+			mfForm.treeView.Nodes[INDEX_WORK_LIST].SelectedImageIndex = IMAGE_WORK_LIST;
 
 		} // WorkTree
 
@@ -228,7 +228,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 		public void AddDataItemNode( String strDataName )
 		{
 			// データノードでない場合は処理をしない
-			if( (INDEX_DATA != mfForm.treeView.SelectedNode.Index) || (LEVEL_HEADER != mfForm.treeView.SelectedNode.Level) )
+			if( (INDEX_DATA != mfForm.treeView.SelectedNode.Index) || (LEVEL_DATA != mfForm.treeView.SelectedNode.Level) )
 				return;
 			
 			mfForm.treeView.SelectedNode.Nodes.Add( strDataName );
@@ -336,7 +336,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			// 10つかをチェックしてエラーしないようにする
 			int iWorkNum = 0;
 			// Position iLowerNode shows number iLowerNode + 1, and 10 wraps to 0.
-			if( 10 != iLowerNode + 1 ){
+			if( MAX_WORK != iLowerNode + 1 ){
 				iWorkNum = iLowerNode + 1;
 			}
 
