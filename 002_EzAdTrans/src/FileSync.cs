@@ -326,17 +326,17 @@ namespace EzAdTrans
 
 			// コマンド送受信
 			LogAPI.DebugWriteLine("commandsync start");
-			string name1 = Path.GetFileName(proc.szSourceName);
-			string name2 = Path.GetFileName(proc.szDestName);
+			string srcName = Path.GetFileName(proc.szSourceName);
+			string destName = Path.GetFileName(proc.szDestName);
 			switch (proc.zType)
 			{
 				// 送信
 				case FileProc.EnumType.Send:
-					LogAPI.WriteSequence("[SEND] " + name1 + " " + proc.lastWriteTime);
+					LogAPI.WriteSequence("[SEND] " + srcName + " " + proc.lastWriteTime);
 					// Files to send are staged under a temp folder whose name is the file name
 					// plus a time-based suffix, followed by the file name itself. This is why the
 					// edit time stored in the queued entry is needed here.
-					szFullPath = tempPath + @"\" + name1 + FileAPI.GetTimeDirName(proc.lastWriteTime) + @"\" + name1;
+					szFullPath = tempPath + @"\" + srcName + FileAPI.GetTimeDirName(proc.lastWriteTime) + @"\" + srcName;
 					if (!FileAPI.CheckExtension(szFullPath))
 					{
 						error = -10006;
@@ -351,8 +351,8 @@ namespace EzAdTrans
 					}
 					if (error == 0)
 					{
-						FileProc.RemoveBHTFile(m_zBhtFileList, name1);
-						FileProc.AddBHTFile(m_zBhtFileList, name1, m_zCreationTime, m_zLastWriteTime);
+						FileProc.RemoveBHTFile(m_zBhtFileList, srcName);
+						FileProc.AddBHTFile(m_zBhtFileList, srcName, m_zCreationTime, m_zLastWriteTime);
 					}
 					break;
 				// 削除
@@ -361,12 +361,12 @@ namespace EzAdTrans
 					error = ExecDeleteFileWithProgress(proc.szSourceName);
 					if (error == 0)
 					{
-						FileProc.RemoveBHTFile(m_zBhtFileList, name1);
+						FileProc.RemoveBHTFile(m_zBhtFileList, srcName);
 					}
 					break;
 				// 名前の変更
 				case FileProc.EnumType.Rename:
-					LogAPI.WriteSequence("[RENAME] " + name1 + " > " + name2);
+					LogAPI.WriteSequence("[RENAME] " + srcName + " > " + destName);
 					error = ExecRenameFileWithProgress(proc.szSourceName, proc.szDestName);
 					if (error == -10022)
 					{
@@ -375,8 +375,8 @@ namespace EzAdTrans
 					}
 					if (error == 0)
 					{
-						FileProc.RemoveBHTFile(m_zBhtFileList, name1);
-						FileProc.AddBHTFile(m_zBhtFileList, name2, m_zCreationTime, m_zLastWriteTime);
+						FileProc.RemoveBHTFile(m_zBhtFileList, srcName);
+						FileProc.AddBHTFile(m_zBhtFileList, destName, m_zCreationTime, m_zLastWriteTime);
 					}
 					else
 					{
@@ -1646,24 +1646,24 @@ namespace EzAdTrans
 		/// <summary>
 		/// リネームコマンド実行
 		/// </summary>
-		/// <param name="filename1">変更前ファイル名</param>
-		/// <param name="filename2">変更後ファイル名</param>
+		/// <param name="srcFileName">変更前ファイル名</param>
+		/// <param name="destFileName">変更後ファイル名</param>
 		/// <returns>エラー</returns>
-		private int _execRenameFile(string filename1, string filename2)
+		private int _execRenameFile(string srcFileName, string destFileName)
 		{
 			int error;
 			int size;
 			byte[] data = new byte[520];
 
 			// 送信パケット作成
-			size = PacketAPI.MakeRenameFilePacket(data, filename1, filename2);
+			size = PacketAPI.MakeRenameFilePacket(data, srcFileName, destFileName);
 			if (size < 0)
 			{
 				return -10006;
 			}
 
 			// 転送依頼
-			error = _execCommandTime(filename2, data, size, RESEND_TIME, RESEND_COUNT);
+			error = _execCommandTime(destFileName, data, size, RESEND_TIME, RESEND_COUNT);
 			if (error != 0)
 			{
 				return error;
