@@ -541,7 +541,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 			//作業の数だけループ
 			for (int i = 0; i < m_iWorkNum; i++)
 			{
-				List<string> lspWorkMenu = new List<string>();
+				List<string> lspWorkMenu;
 
 				//各作業の項目を取得
 				lspWorkMenu = ClipItem(m_strFile[m_weMenu.m_lParamError[i].m_iSetLine - 1]);
@@ -1739,7 +1739,7 @@ namespace BHT_900_Easy_Pack_Ad_Setting_Tool
 		private List<string> ClipItem(string strParam)
 		{
 			List<string> alSetting = new List<string>();
-			string[] strSetting = new string[0];
+			string[] strSetting;
 
 			//ダブルクォーテーションを基準に分割
 			strSetting = strParam.Split('"');
