@@ -203,8 +203,8 @@ namespace EzAdTrans
                 form.Controls.Add(button);
             }
 
-            // 表示中は閉じられるよう登録
-            form.Shown += delegate { lock (m_zForms) { m_zForms.Add(form); } };
+            // 表示し始めから閉じられるよう、表示前(Load)に登録
+            form.Load += delegate { lock (m_zForms) { m_zForms.Add(form); } };
             form.FormClosed += delegate { lock (m_zForms) { m_zForms.Remove(form); } };
             return form;
         }
